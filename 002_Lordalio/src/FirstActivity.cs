@@ -49,12 +49,12 @@ namespace Lordalio
         {
             base.OnCreate(savedInstanceState);
             MobileBarcodeScanner.Initialize(Application);
-            SetContentView(Resource.Layout.firstPage);
+            SetContentView(Resource.Layout.first_web);
 
             await CrossMedia.Current.Initialize();
             scanner = new MobileBarcodeScanner();
 
-            bttShortCut = FindViewById<Button>(Resource.Id.btYellow);
+            bttShortCut = FindViewById<Button>(Resource.Id.bttquick);
             bttShortCut.Click += async delegate {
                 if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Android.Content.PM.Permission.Granted)
                 {
@@ -74,7 +74,7 @@ namespace Lordalio
                 {
                     scanner.UseCustomOverlay = true;
 
-                    View zxingOverlay = LayoutInflater.FromContext(this).Inflate(Resource.Layout.zxing_overlay, null);
+                    View zxingOverlay = LayoutInflater.FromContext(this).Inflate(Resource.Layout.ZxingOverlay, null);
                     scanner.CustomOverlay = zxingOverlay;
 
                     var result = await scanner.Scan(new MobileBarcodeScanningOptions { AutoRotate = true });
@@ -138,11 +138,11 @@ namespace Lordalio
                 StartActivity(i);
             }
 
-            firstProgress = FindViewById<ProgressBar>(Resource.Id.firstKbu);
-            bttback = FindViewById<Button>(Resource.Id.btBack);
-            bttLang = FindViewById<Button>(Resource.Id.btLang);
-            bttLogin = FindViewById<Button>(Resource.Id.btLogin);
-            mWebView = FindViewById<WebView>(Resource.Id.FirstWebView);
+            firstProgress = FindViewById<ProgressBar>(Resource.Id.firstProgress);
+            bttback = FindViewById<Button>(Resource.Id.bttBack);
+            bttLang = FindViewById<Button>(Resource.Id.bttLang);
+            bttLogin = FindViewById<Button>(Resource.Id.bttLogin);
+            mWebView = FindViewById<WebView>(Resource.Id.firstWebView);
             mWebView.Settings.JavaScriptEnabled = true;
             mWebView.SetWebViewClient(new MyWebViewClient(bttback, bttLang, bttLogin, bttShortCut,firstProgress));
             mWebView.LoadUrl(urltoload);
@@ -154,7 +154,7 @@ namespace Lordalio
             
             bttLogin.Click += (c, e) =>
             {
-                Intent i = new Intent(this, typeof(MainActivity));
+                Intent i = new Intent(this, typeof(LoginActivity));
                 StartActivity(i);
             };
 
@@ -270,15 +270,15 @@ namespace Lordalio
         {
             if (GlobalVar.lang == "th")
             {
-                bttback.SetBackgroundResource(Resource.Drawable.backbutton_th);
-                bttLang.SetBackgroundResource(Resource.Drawable.lang_th);
-                bttLogin.SetBackgroundResource(Resource.Drawable.login_th);
+                bttback.SetBackgroundResource(Resource.Drawable.BacktoFirstPage);
+                bttLang.SetBackgroundResource(Resource.Drawable.firstpage_lang);
+                bttLogin.SetBackgroundResource(Resource.Drawable.firstpage_login);
             }
             else
             {
-                bttback.SetBackgroundResource(Resource.Drawable.backbutton_ch);
-                bttLang.SetBackgroundResource(Resource.Drawable.lang);
-                bttLogin.SetBackgroundResource(Resource.Drawable.login);
+                bttback.SetBackgroundResource(Resource.Drawable.BacktoFirstPage_ch);
+                bttLang.SetBackgroundResource(Resource.Drawable.firstpage_lang_ch);
+                bttLogin.SetBackgroundResource(Resource.Drawable.firstpage_login_ch);
             }
 
             mWebView.LoadUrl(GlobalVar.siteurl + "/mobiles/firstpage");

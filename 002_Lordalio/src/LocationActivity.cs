@@ -21,7 +21,7 @@ namespace Lordalio
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.location);
+            SetContentView(Resource.Layout.location_native);
 
             txtlad = FindViewById<TextView>(Resource.Id.txtlad);
             txtlong = FindViewById<TextView>(Resource.Id.txtlong);

@@ -28,7 +28,7 @@ namespace Lordalio
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.login);
+            SetContentView(Resource.Layout.login_web);
             prefs = PreferenceManager.GetDefaultSharedPreferences(mContext);
             string str = prefs.GetString("urlValue", "");
             if (str != "")
@@ -39,8 +39,8 @@ namespace Lordalio
                 StartActivity(i);
             }
 
-            loginProgress = FindViewById<ProgressBar>(Resource.Id.loginKbu);
-            WebView mWebView = FindViewById<WebView>(Resource.Id.FirstWebView);
+            loginProgress = FindViewById<ProgressBar>(Resource.Id.loginProgress);
+            WebView mWebView = FindViewById<WebView>(Resource.Id.webloginpage);
             mWebView.Settings.JavaScriptEnabled = true;
             mWebView.SetWebViewClient(new MyWebViewClient(this, prefs, loginProgress));
             mWebView.LoadUrl(urltoload);
