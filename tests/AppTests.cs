@@ -201,4 +201,12 @@ public class AppTests
         Device.Gps(11.5564, 104.9282);
         Assert.Equal(13.7563.ToString(), latitude.Text);
     }
+
+    [Fact]
+    public void DistanceBetweenBangkokAndPhnomPenhIsWithinHalfAPercent()
+    {
+        double metres = new LocationActivity().GetDistanceBetweenPoints(13.7563, 100.5018, 11.5564, 104.9282);
+
+        Assert.InRange(metres, 538894 * 0.995, 538894 * 1.005);
+    }
 }

@@ -77,7 +77,7 @@ namespace Lordalio
             //Radius of earth in Meter
             double Rearth = 6378135.0; //Radius of earth at sea level
             double Rpolar = 6356750.0; //Radius of earth at poles
-            double Ry = (System.Math.Pow(Rearth * Rpolar * System.Math.Cos(lat1 / 360 * 2 * System.Math.PI), 2)) / ((System.Math.Pow(Rearth * System.Math.Cos(lat1 / 360 * 2 * System.Math.PI), 2)) + (System.Math.Pow(Rpolar * System.Math.Sin(lat1 / 360 * 2 * System.Math.PI), 2)));
+            double Ry = (System.Math.Pow(Rearth * Rearth * System.Math.Cos(lat1 / 360 * 2 * System.Math.PI), 2) + System.Math.Pow(Rpolar * Rpolar * System.Math.Sin(lat1 / 360 * 2 * System.Math.PI), 2)) / ((System.Math.Pow(Rearth * System.Math.Cos(lat1 / 360 * 2 * System.Math.PI), 2)) + (System.Math.Pow(Rpolar * System.Math.Sin(lat1 / 360 * 2 * System.Math.PI), 2)));
             double R = System.Math.Sqrt(Ry);
 
             // Distance in Meter
