@@ -12,16 +12,11 @@ namespace Android.Locations
 
     public enum Power
     {
-        Low = 1,
         Medium = 2,
-        High = 3,
     }
 
     public enum Availability
     {
-        OutOfService = 0,
-        TemporarilyUnavailable = 1,
-        Available = 2,
     }
 
     public class Criteria : Java.Lang.Object

@@ -9,7 +9,6 @@ namespace Android.Views
     {
         Visible = 0,
         Invisible = 4,
-        Gone = 8,
     }
 
     public class View : Java.Lang.Object

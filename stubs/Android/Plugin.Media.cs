@@ -38,7 +38,7 @@ namespace Plugin.Media.Abstractions
 
     public enum PhotoSize
     {
-        Full = 3,
+        Full,
     }
 
     public class PickMediaOptions
