@@ -38,13 +38,14 @@ namespace Android
         internal static LocationManager LocationManager { get; } = new LocationManager();
         internal static Vibrator Vibrator { get; } = new Vibrator();
         internal static SharedPreferences Preferences => preferences ??= new SharedPreferences();
-        internal static Type Resource => app.GetTypes().First(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null);
+        internal static Type Resource { get; private set; }
         static string AppDir => Path.GetDirectoryName(app.Location);
 
         // Turns the device on with the app installed and starts the activity marked MainLauncher.
         public static void Boot(Assembly application)
         {
             app = application;
+            Resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null);
             Activities.Clear();
             Events.Clear();
             Dialog = null;
