@@ -66,6 +66,9 @@ public class AppTests
         Assert.Equal(new[] { "BacktoFirstPage_ch", "firstpage_lang_ch", "firstpage_login_ch" }, Backgrounds());
         Assert.Equal(Site + "/ch/mobiles/firstpage", Web("firstWebView").Url);
         Assert.Equal("Expo Portal - 首页", Web("firstWebView").Title);
+        Device.Open(Site + "/ch/login_bu/ctl/logoff");
+        Device.Tap("bttBack");
+        Assert.Equal(Site + "/ch/mobiles/firstpage", Web("firstWebView").Url);
 
         Device.Boot(typeof(FirstActivity).Assembly);
         Assert.Equal(Site + "/ch/mobiles/firstpage", Web("firstWebView").Url);

@@ -149,7 +149,7 @@ namespace Lordalio
 
             bttback.Click += (c, e) =>
             {
-                mWebView.LoadUrl(urltoload);
+                mWebView.LoadUrl(GlobalVar.siteurl + "/mobiles/firstpage");
             };
             
             bttLogin.Click += (c, e) =>
