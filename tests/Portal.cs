@@ -15,7 +15,6 @@ public sealed class Portal : IDisposable
     public Portal()
     {
         app.StartAsync().Wait();
-        Environment.SetEnvironmentVariable("http_proxy", app.Urls.First());
         HttpClient.DefaultProxy = new WebProxy(app.Urls.First());
         Device.DataDir = Directory.CreateTempSubdirectory().FullName;
     }
