@@ -82,7 +82,7 @@ public class LibraryTests
     [Fact]
     public void RssChartAndHtmlTextIsCleanedUp()
     {
-        Assert.Equal("\"Hi!\" x <b>  s", Text.ReplaceForRSSContent("ldquo;Hi!rdquo; #8220;x#8221; lt;bgt; amp;nbsp;and sand|"));
+        Assert.Equal("\"Hi!\" x <b> band  sand", Text.ReplaceForRSSContent("&ldquo;Hi!&rdquo; &#8220;x&#8221; &lt;b&gt; band &amp; sand|"));
         Assert.Null(Text.ReplaceForRSSContent(null));
         Assert.Equal("a b´c´ ´d´", Text.ReplaceForChartCaption("a,b;'c' \"d\""));
         Assert.Equal("", Text.ReplaceForChartCaption(null));

@@ -35,7 +35,7 @@ namespace Rensaria.CoreLibrary.Mobile
             request.ContentLength = bytes.Length;
 
             // Get the stream used to send content to the server.  
-            var stream1 = request.GetRequestStream();
+            using var stream1 = request.GetRequestStream();
 
             // Write content  
             stream1.Write(bytes, 0, bytes.Length);
@@ -44,13 +44,13 @@ namespace Rensaria.CoreLibrary.Mobile
             stream1.Close();
 
             // Get the response.  
-            var response = (HttpWebResponse)request.GetResponse();
+            using var response = (HttpWebResponse)request.GetResponse();
 
             // Get the stream containing all content returned by the requested server.  
             var dataStream = response.GetResponseStream();
 
             // Open the stream using a StreamReader for easy access.  
-            var reader = new StreamReader(dataStream, Encoding.UTF8);
+            using var reader = new StreamReader(dataStream, Encoding.UTF8);
 
             // Read content fully upto the end of the Stream.  
             string responseReader = reader.ReadToEnd();

@@ -354,11 +354,11 @@ namespace Rensaria.CoreLibrary.Mobile
             text = text.Replace("|", "").Replace("quot;", "\"").Replace("ldquo;", "\"").Replace("rdquo;", "\"");
 
             //// '      '
-            text = text.Replace("#39;", "\"").Replace("#038;", "&");
+            text = text.Replace("#39;", "'").Replace("#038;", "&");
 
             text = text.Replace("amp;", "").Replace("nbsp;", "");
 
-            text = text.Replace("and", "").Replace("and\"", "");
+            text = text.Replace("&", "").Replace("&\"", "");
 
             //// “   
             text = text.Replace("#8220;", "").Replace("#8221;", "");
