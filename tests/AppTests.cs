@@ -190,7 +190,7 @@ public class AppTests
     }
 
     [Fact]
-    public void LocationScreenShowsFixesUntilItIsLeft()
+    public void LocationScreenShowsFixesWhileItIsInFront()
     {
         Device.Start("LocationActivity");
         var latitude = (TextView)Device.FindView("txtlad");
@@ -200,9 +200,16 @@ public class AppTests
         Assert.Equal(13.7563.ToString(), latitude.Text);
         Assert.Equal(100.5018.ToString(), longitude.Text);
 
+        Device.Start("FirstActivity");
+        Device.Gps(10.7769, 106.7009);
+        Assert.Equal(13.7563.ToString(), latitude.Text);
+        Device.Back();
+        Device.Gps(10.7769, 106.7009);
+        Assert.Equal(106.7009.ToString(), longitude.Text);
+
         Device.Back();
         Device.Gps(11.5564, 104.9282);
-        Assert.Equal(13.7563.ToString(), latitude.Text);
+        Assert.Equal(10.7769.ToString(), latitude.Text);
     }
 
     [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -79,18 +80,19 @@ namespace Lordalio
 
                     var result = await scanner.Scan(new MobileBarcodeScanningOptions { AutoRotate = true });
 
-                    HandleScanResult(result);
+                    await HandleScanResult(result);
                 });
 
                 alert.SetNegativeButton("Image Gallery", async delegate (object c, DialogClickEventArgs e)
                 {
-                    var file = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions { PhotoSize = PhotoSize.Full });
+                    using var file = await CrossMedia.Current.PickPhotoAsync(new PickMediaOptions { PhotoSize = PhotoSize.Full });
                     if (file == null)
                         return;
 
                     try
                     {
-                        Bitmap img = BitmapFactory.DecodeStream(file.GetStream());
+                        using var stream = file.GetStream();
+                        Bitmap img = BitmapFactory.DecodeStream(stream);
 
                         byte[] rgbBytes = GetRgbBytes(img);
                         int width = img.Width, height = img.Height;
@@ -104,7 +106,7 @@ namespace Lordalio
                         try
                         {
                             ZXing.Result result = reader.decode(bitmap);
-                            HandleScanResult(result);
+                            await HandleScanResult(result);
                             string text = result.Text;
                         }
                         catch (System.Exception ex)
@@ -136,6 +138,7 @@ namespace Lordalio
                 // ----  end  ---
                 this.Finish();
                 StartActivity(i);
+                return;
             }
 
             firstProgress = FindViewById<ProgressBar>(Resource.Id.firstProgress);
@@ -200,21 +203,21 @@ namespace Lordalio
             return bytes.ToArray();
         }
 
-        void HandleScanResult(ZXing.Result result)
+        async Task HandleScanResult(ZXing.Result result)
         {
             string msg = "";
             if (result != null && !string.IsNullOrEmpty(result.Text))
             {
                 msg = "Found Barcode: " + result.Text;
                 //Call Back Event
-                FoundQR(result.Text);
+                await FoundQR(result.Text);
             }
             else
                 msg = "Scanning Canceled!";
         }
         //*** End Read Barcode Lib
 
-        private void FoundQR(string qrText)
+        private async Task FoundQR(string qrText)
         {
 
             ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(mContext);
@@ -228,10 +231,10 @@ namespace Lordalio
                 char[] delimiter3 = new char[] { '/' };
                 string[] str2 = qrText.Split(delimiter3);
                 string str3 = "";
-                str2[2] = System.Web.HttpUtility.HtmlEncode(str2[2]);
-                str3 = Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]);
+                str2[2] = System.Web.HttpUtility.UrlEncode(str2[2]);
+                str3 = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]));
 
-                if (str3.Contains(">Denied<"))
+                if (str3.Contains(">Denied<") || !str3.Contains("UserID"))
                 {
                     mWebView.LoadUrl(GlobalVar.siteurl + "/mobiles/deny");
                     return;

@@ -63,6 +63,12 @@ namespace Lordalio
             locationManager.RemoveUpdates(this);
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            locationManager.RequestLocationUpdates(locationProvider ?? LocationManager.GpsProvider, 2000, 1, this);
+        }
+
         public double GetDistanceBetweenPoints(double lat1, double long1, double lat2, double long2)
         {
             double distance = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -37,6 +38,7 @@ namespace Lordalio
                 i.PutExtra("urlValue", str);
                 this.Finish();
                 StartActivity(i);
+                return;
             }
 
             loginProgress = FindViewById<ProgressBar>(Resource.Id.loginProgress);
@@ -58,7 +60,7 @@ namespace Lordalio
                 prefs = iPrefs;
                 mom = m;
             }
-            public void OnReceiveValue(Java.Lang.Object value)
+            public async void OnReceiveValue(Java.Lang.Object value)
             {
                 string str = value.ToString();
                 if (str.Contains("/vt/"))
@@ -69,10 +71,10 @@ namespace Lordalio
                     str = str.Replace("\"", "");
                     string[] str2 = str.Split(delimiter3);
                     string str3 = "";
-                    str2[2] = System.Web.HttpUtility.HtmlEncode(str2[2]);
-                    str3 = Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]);
+                    str2[2] = System.Web.HttpUtility.UrlEncode(str2[2]);
+                    str3 = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]));
 
-                    if (str3.Contains(">Denied<"))
+                    if (str3.Contains(">Denied<") || !str3.Contains("UserID"))
                     {
                         Toast.MakeText(mom, "Access Denied", ToastLength.Long).Show();
                         return;

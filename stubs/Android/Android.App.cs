@@ -27,6 +27,7 @@ namespace Android.App
     public class Activity : Context
     {
         internal List<View> Views = new List<View>();
+        bool resumed;
 
         public Intent Intent { get; set; }
 
@@ -42,6 +43,22 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnResume()
+        {
+        }
+
+        // The activity in front is resumed once the main loop is idle, and paused when it is covered or finished.
+        internal void Settle(bool inFront)
+        {
+            if (inFront == resumed)
+                return;
+            resumed = inFront;
+            if (inFront)
+                OnResume();
+            else
+                OnPause();
+        }
+
         public void SetContentView(int layoutResID) => Views = Device.Inflate(layoutResID);
 
         public T FindViewById<T>(int id) where T : View => Views.FirstOrDefault(v => v.Id == id) as T;
@@ -50,7 +67,7 @@ namespace Android.App
         {
             if (!Device.Activities.Contains(this))
                 return;
-            OnPause();
+            Settle(false);
             Device.Activities.Remove(this);
         }
 

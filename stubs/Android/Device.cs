@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -21,7 +22,7 @@ namespace Android
     public static class Device
     {
         static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
-        static readonly Queue<Action> loop = new Queue<Action>();
+        static readonly MainThread loop = new MainThread();
         static Assembly app;
         static SharedPreferences preferences;
 
@@ -54,12 +55,24 @@ namespace Android
             Run(() => Launch(new Intent(Application.Context, app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true))));
         }
 
-        // One turn of the main loop: the callback, then what it posted, such as the activities it started.
+        // One turn of the main loop: the callback, then what it posted, such as the activities it started and what its
+        // awaits come back with; then the activity in front is resumed and the others paused.
         public static void Run(Action callback)
         {
-            loop.Enqueue(callback);
-            while (loop.Count > 0)
-                loop.Dequeue()();
+            var caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(loop);
+            try
+            {
+                loop.Enqueue(callback);
+                for (Action next; (next = loop.Next()) != null;)
+                    next();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(caller);
+            }
+            foreach (var activity in Activities.ToList())
+                activity.Settle(activity == Top);
         }
 
         public static void Start(string activity) => Run(() => Launch(new Intent(Application.Context, app.GetTypes().First(t => t.Name == activity))));
@@ -138,5 +151,38 @@ namespace Android
             XDocument.Load(Path.Combine(AppDir, "Properties", "AndroidManifest.xml")).Descendants("uses-permission").Any(e => (string)e.Attribute(android + "name") == permission);
 
         static int IdOf(string name) => (int)Resource.GetNestedType("Id").GetField(name).GetRawConstantValue();
+
+        // The main thread's synchronization context: an await in the app goes on in the main loop, and a turn of the loop
+        // lasts until the app's async handlers have finished.
+        sealed class MainThread : SynchronizationContext
+        {
+            readonly Queue<Action> queue = new Queue<Action>();
+            int handlers;
+
+            public override void Post(SendOrPostCallback callback, object state) => Enqueue(() => callback(state));
+
+            public override void OperationStarted() => Interlocked.Increment(ref handlers);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref handlers);
+
+            public void Enqueue(Action callback)
+            {
+                lock (queue)
+                {
+                    queue.Enqueue(callback);
+                    Monitor.Pulse(queue);
+                }
+            }
+
+            public Action Next()
+            {
+                lock (queue)
+                {
+                    while (queue.Count == 0 && handlers > 0)
+                        Monitor.Wait(queue);
+                    return queue.Count > 0 ? queue.Dequeue() : null;
+                }
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for Xam.Plugin.Media: camera and gallery as the phone sets them; a picked photo is the phone's picture file.
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using Android;
@@ -46,7 +47,7 @@ namespace Plugin.Media.Abstractions
         public PhotoSize PhotoSize { get; set; }
     }
 
-    public class MediaFile
+    public class MediaFile : IDisposable
     {
         readonly string path;
 
@@ -56,5 +57,10 @@ namespace Plugin.Media.Abstractions
         }
 
         public Stream GetStream() => File.OpenRead(path);
+
+        // The stand-in holds no stream of its own: each GetStream is the caller's to dispose.
+        public void Dispose()
+        {
+        }
     }
 }
