@@ -129,12 +129,12 @@ namespace Lordalio
             };
 
             ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(mContext);
-            string str = prefs.GetString("urlValue", "");
-            if (str != "")
+            string savedUrl = prefs.GetString("urlValue", "");
+            if (savedUrl != "")
             {
                 Intent i = new Intent(this, typeof(OpenWebAcvitity));
                 //  จัดการเรื่องส่งค่า
-                i.PutExtra("urlValue", str);
+                i.PutExtra("urlValue", savedUrl);
                 // ----  end  ---
                 this.Finish();
                 StartActivity(i);
@@ -219,45 +219,42 @@ namespace Lordalio
 
         private async Task FoundQR(string qrText)
         {
-
             ISharedPreferences prefs = PreferenceManager.GetDefaultSharedPreferences(mContext);
-            string str = prefs.GetString("urlValue", "");
             if(qrText.Contains("/vt/"))
             {
                 Vibrator vibrator = (Vibrator)GetSystemService(Context.VibratorService);
                 vibrator.Vibrate(300);
-                char[] delimiter = new char[] { ',' };
-                char[] delimiter2 = new char[] { ':' };
-                char[] delimiter3 = new char[] { '/' };
-                string[] str2 = qrText.Split(delimiter3);
-                string str3 = "";
-                str2[2] = System.Web.HttpUtility.UrlEncode(str2[2]);
-                str3 = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]));
+                char[] comma = new char[] { ',' };
+                char[] colon = new char[] { ':' };
+                char[] slash = new char[] { '/' };
+                string[] ticketParts = qrText.Split(slash);
+                ticketParts[2] = System.Web.HttpUtility.UrlEncode(ticketParts[2]);
+                string reply = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + ticketParts[2]));
 
-                if (str3.Contains(">Denied<") || !str3.Contains("UserID"))
+                if (reply.Contains(">Denied<") || !reply.Contains("UserID"))
                 {
                     mWebView.LoadUrl(GlobalVar.siteurl + "/mobiles/deny");
                     return;
                 }
                 
-                string[] str4 = str3.Substring(str3.IndexOf("UserID")).Replace("\"", "").Split(delimiter);
+                string[] userFields = reply.Substring(reply.IndexOf("UserID")).Replace("\"", "").Split(comma);
                 
-                if (str3.Contains("Replace|"))
+                if (reply.Contains("Replace|"))
                 {
-                    string str5 = str4[7].Split(delimiter2)[1];
-                    qrText = "/vt/" + str5.Replace("Replace|", ""); ;
+                    string newTicket = userFields[7].Split(colon)[1];
+                    qrText = "/vt/" + newTicket.Replace("Replace|", "");
                 }
                 qrText = "http://www.expo-portal.example/URLVerify" + qrText;
 
                 ISharedPreferencesEditor prefeditor = prefs.Edit();
                 prefeditor.PutString("urlValue", qrText);
-                prefeditor.PutString("userID", str4[0].Split(delimiter2)[1]);
-                prefeditor.PutString("firstName", str4[1].Split(delimiter2)[1]);
-                prefeditor.PutString("lastName", str4[2].Split(delimiter2)[1]);
-                prefeditor.PutString("userName", str4[3].Split(delimiter2)[1]);
-                prefeditor.PutString("emailUser", str4[4].Split(delimiter2)[1]);
-                prefeditor.PutString("displayName", str4[5].Split(delimiter2)[1]);
-                prefeditor.PutString("businessGroup", str4[6].Split(delimiter2)[1]);
+                prefeditor.PutString("userID", userFields[0].Split(colon)[1]);
+                prefeditor.PutString("firstName", userFields[1].Split(colon)[1]);
+                prefeditor.PutString("lastName", userFields[2].Split(colon)[1]);
+                prefeditor.PutString("userName", userFields[3].Split(colon)[1]);
+                prefeditor.PutString("emailUser", userFields[4].Split(colon)[1]);
+                prefeditor.PutString("displayName", userFields[5].Split(colon)[1]);
+                prefeditor.PutString("businessGroup", userFields[6].Split(colon)[1]);
                 prefeditor.Apply();
                 Intent i = new Intent(this, typeof(OpenWebAcvitity));
                 //  จัดการเรื่องส่งค่า
@@ -294,13 +291,13 @@ namespace Lordalio
             public MyWebViewClient() : base()
             {
             }
-            public MyWebViewClient(Button bttB, Button bttN, Button bttA, Button bttC, ProgressBar LoadingIcon) : base()
+            public MyWebViewClient(Button back, Button lang, Button login, Button shortCut, ProgressBar loadingIcon) : base()
             {
-                bttback = bttB;
-                bttLang = bttN;
-                bttLogin = bttA;
-                bttSC = bttC;
-                pBar = LoadingIcon;
+                bttback = back;
+                bttLang = lang;
+                bttLogin = login;
+                bttSC = shortCut;
+                pBar = loadingIcon;
             }
 
             public override bool ShouldOverrideUrlLoading(WebView view, string url)

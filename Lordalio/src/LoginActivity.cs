@@ -31,11 +31,11 @@ namespace Lordalio
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.login_web);
             prefs = PreferenceManager.GetDefaultSharedPreferences(mContext);
-            string str = prefs.GetString("urlValue", "");
-            if (str != "")
+            string savedUrl = prefs.GetString("urlValue", "");
+            if (savedUrl != "")
             {
                 Intent i = new Intent(this, typeof(OpenWebAcvitity));
-                i.PutExtra("urlValue", str);
+                i.PutExtra("urlValue", savedUrl);
                 this.Finish();
                 StartActivity(i);
                 return;
@@ -62,46 +62,45 @@ namespace Lordalio
             }
             public async void OnReceiveValue(Java.Lang.Object value)
             {
-                string str = value.ToString();
-                if (str.Contains("/vt/"))
+                string ticketText = value.ToString();
+                if (ticketText.Contains("/vt/"))
                     {
-                    char[] delimiter = new char[] { ',' };
-                    char[] delimiter2 = new char[] { ':' };
-                    char[] delimiter3 = new char[] { '/' };
-                    str = str.Replace("\"", "");
-                    string[] str2 = str.Split(delimiter3);
-                    string str3 = "";
-                    str2[2] = System.Web.HttpUtility.UrlEncode(str2[2]);
-                    str3 = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + str2[2]));
+                    char[] comma = new char[] { ',' };
+                    char[] colon = new char[] { ':' };
+                    char[] slash = new char[] { '/' };
+                    ticketText = ticketText.Replace("\"", "");
+                    string[] ticketParts = ticketText.Split(slash);
+                    ticketParts[2] = System.Web.HttpUtility.UrlEncode(ticketParts[2]);
+                    string reply = await Task.Run(() => Rensaria.CoreLibrary.Mobile.Services.callservice("http://www.expo-portal.example/desktopmodules/rensaria.urlverify/services/urlverifyservices.asmx", "VerifyURLTicket", "pass=YOUR_SERVICE_PASSWORD&PortalID=0&Ticket=" + ticketParts[2]));
 
-                    if (str3.Contains(">Denied<") || !str3.Contains("UserID"))
+                    if (reply.Contains(">Denied<") || !reply.Contains("UserID"))
                     {
                         Toast.MakeText(mom, "Access Denied", ToastLength.Long).Show();
                         return;
                     }
 
-                    string[] str4 = str3.Substring(str3.IndexOf("UserID")).Replace("\"", "").Split(delimiter);
+                    string[] userFields = reply.Substring(reply.IndexOf("UserID")).Replace("\"", "").Split(comma);
 
-                    if (str3.Contains("Replace|"))
+                    if (reply.Contains("Replace|"))
                     {
-                        string str5 = str4[7].Split(delimiter2)[1];
-                        str = "/vt/" + str5.Replace("Replace|", ""); ;
+                        string newTicket = userFields[7].Split(colon)[1];
+                        ticketText = "/vt/" + newTicket.Replace("Replace|", "");
                     }
-                    str = "http://www.expo-portal.example/URLVerify" + str;
+                    ticketText = "http://www.expo-portal.example/URLVerify" + ticketText;
 
                     ISharedPreferencesEditor prefeditor = prefs.Edit();
-                    prefeditor.PutString("urlValue", str);
-                    prefeditor.PutString("userID", str4[0].Split(delimiter2)[1]);
-                    prefeditor.PutString("firstName", str4[1].Split(delimiter2)[1]);
-                    prefeditor.PutString("lastName", str4[2].Split(delimiter2)[1]);
-                    prefeditor.PutString("userName", str4[3].Split(delimiter2)[1]);
-                    prefeditor.PutString("emailUser", str4[4].Split(delimiter2)[1]);
-                    prefeditor.PutString("displayName", str4[5].Split(delimiter2)[1]);
-                    prefeditor.PutString("businessGroup", str4[6].Split(delimiter2)[1]);
+                    prefeditor.PutString("urlValue", ticketText);
+                    prefeditor.PutString("userID", userFields[0].Split(colon)[1]);
+                    prefeditor.PutString("firstName", userFields[1].Split(colon)[1]);
+                    prefeditor.PutString("lastName", userFields[2].Split(colon)[1]);
+                    prefeditor.PutString("userName", userFields[3].Split(colon)[1]);
+                    prefeditor.PutString("emailUser", userFields[4].Split(colon)[1]);
+                    prefeditor.PutString("displayName", userFields[5].Split(colon)[1]);
+                    prefeditor.PutString("businessGroup", userFields[6].Split(colon)[1]);
                     prefeditor.Apply();
                     Intent i = new Intent(mom, typeof(OpenWebAcvitity));
                     //  จัดการเรื่องส่งค่า
-                    i.PutExtra("urlValue", str);
+                    i.PutExtra("urlValue", ticketText);
                     // ----  end  ---
                     mom.FinishAffinity();
                     mom.StartActivity(i);
