@@ -35,13 +35,13 @@ namespace Rensaria.CoreLibrary.Mobile
             request.ContentLength = bytes.Length;
 
             // Get the stream used to send content to the server.  
-            using var stream1 = request.GetRequestStream();
+            using var requestStream = request.GetRequestStream();
 
             // Write content  
-            stream1.Write(bytes, 0, bytes.Length);
+            requestStream.Write(bytes, 0, bytes.Length);
 
             // Close the Stream  
-            stream1.Close();
+            requestStream.Close();
 
             // Get the response.  
             using var response = (HttpWebResponse)request.GetResponse();
@@ -53,14 +53,14 @@ namespace Rensaria.CoreLibrary.Mobile
             using var reader = new StreamReader(dataStream, Encoding.UTF8);
 
             // Read content fully upto the end of the Stream.  
-            string responseReader = reader.ReadToEnd();
+            string responseText = reader.ReadToEnd();
 
             // Cleanup the streams and the response.  
             response.Close();
             reader.Close();
 
             // Return the text returned by the server.  
-            return responseReader;
+            return responseText;
         }
 
         #endregion

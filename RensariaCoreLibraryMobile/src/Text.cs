@@ -121,8 +121,7 @@ namespace Rensaria.CoreLibrary.Mobile
         /// <returns></returns>
         public static byte[] GetBytes(string str)
         {
-            var bytes = Encoding.UTF8.GetBytes(str);
-            return bytes;
+            return Encoding.UTF8.GetBytes(str);
         }
 
 
@@ -216,9 +215,7 @@ namespace Rensaria.CoreLibrary.Mobile
         /// </returns>
         public static string GetString(byte[] bytes)
         {
-            var str = Encoding.UTF8.GetString(bytes);
-
-            return str;
+            return Encoding.UTF8.GetString(bytes);
         }
 
         /// <summary>
@@ -392,7 +389,7 @@ namespace Rensaria.CoreLibrary.Mobile
 
 
 
-            return text == null ? "" : (text != null ? text : string.Empty);
+            return text;
 
         }
 
